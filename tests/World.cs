@@ -1,5 +1,7 @@
 using System;
 using System.Reflection;
+using Colorful;
+using PigeonCoopToolkit.Effects.Trails;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -126,10 +128,138 @@ public static class World
         return component;
     }
 
+    /// <summary>The menu's save object and sounds, and one button that uses the save object.</summary>
+    public static GameData Menu()
+    {
+        Sounds();
+        return Game_Data();
+    }
+
+    public static UIButton Button(string name)
+    {
+        UIButton button = Wire(Add<UIButton>(name));
+        button.Using_Game_Data = true;
+        button.Game_Data_Save = GameObject.Find("Game_Data_Save");
+        return button;
+    }
+
+    static GameObject[] Trails(string name)
+    {
+        return new[] { new GameObject(name + "_0", typeof(TrailRenderer_Base)), new GameObject(name + "_1", typeof(TrailRenderer_Base)) };
+    }
+
+    /// <summary>
+    /// The player as the game scene holds it: Player_Controller with its scripts, the camera rig,
+    /// the detectors around it and its PlayerDetect trigger. Build the save object first.
+    /// </summary>
+    public static Player_Rig Player()
+    {
+        var rig = new Player_Rig();
+        rig.Player = new GameObject("Player_Controller", typeof(CharacterController), typeof(PlayerController), typeof(Animator),
+            typeof(WebMechanic), typeof(MeleeMechanic), typeof(DefendMechanic), typeof(FlyMechanic), typeof(SuperSpeedMechanic),
+            typeof(PlayerLand), typeof(PlayerHealth), typeof(PlayerFootstepSounds), typeof(InjuredPickup), typeof(ArrowTarget),
+            typeof(SpineIdentfier), typeof(DisablePickup));
+        GameObject player = rig.Player;
+        rig.Camera = new GameObject("Player_Camera", typeof(Camera), typeof(CameraController), typeof(Animator), typeof(UniqueCamera)).GetComponent<UniqueCamera>();
+        rig.Building_Detector = Add<BuildingDetection>("Building_Detector");
+        rig.Air_Detector = Add<Air_Detection>("Air_Detector");
+        rig.Ground_Detector = Add<SecondaryGroundDetector>("Secondary_Ground_Detector");
+        rig.Wall_Detector = Add<WallDetection>("Wall_Detector");
+        rig.Web_Stop_Detector = Add<WebStop>("Web_Stop_Detector");
+        rig.Player_Detect = Child(player, "Player_Detect", typeof(PlayerContain));
+        rig.Player_Detect.tag = "PlayerDetect";
+        rig.Player_Detect.GetComponent<PlayerContain>().Player_Controller = player;
+
+        UniqueCamera camera = rig.Camera;
+        camera.Player_Controller = player;
+        camera.Building_Detector = rig.Building_Detector.gameObject;
+        camera.Air_Detector = rig.Air_Detector.gameObject;
+        camera.Secondary_Ground_Detector = rig.Ground_Detector.gameObject;
+        camera.Raw_Camera = new GameObject("Raw_Camera", typeof(Camera), typeof(SmartSaturation), typeof(ContrastGain)).GetComponent<Camera>();
+        Wire(camera);
+
+        // The side probes look left and right from chest height.
+        BuildingDetection building = rig.Building_Detector;
+        building.Player_Controller = player;
+        building.Raycast_Left = Child(player, "Raycast_Left").transform;
+        building.Raycast_Left.localPosition = new Vector3(0, 1, 0);
+        building.Raycast_Left.localRotation = Quaternion.Euler(0, -90, 0);
+        building.Raycast_Right = Child(player, "Raycast_Right").transform;
+        building.Raycast_Right.localPosition = new Vector3(0, 1, 0);
+        building.Raycast_Right.localRotation = Quaternion.Euler(0, 90, 0);
+        Wire(building);
+        rig.Air_Detector.Building_Detector = building.gameObject;
+        rig.Ground_Detector.Player_Controller = player;
+        Wire(rig.Ground_Detector);
+        rig.Web_Stop_Detector.Player_Controller = player;
+
+        WebMechanic web = player.GetComponent<WebMechanic>();
+        web.Building_Detector = building.gameObject;
+        web.Player_Camera = camera.gameObject;
+        web.Web_Stop_Detector = rig.Web_Stop_Detector.gameObject;
+        web.Web_Mesh_Pivot = new GameObject("Web_Mesh_Pivot", typeof(Animator));
+        web.Web_Mesh_Pivots_Sent = new Transform[2];
+        web.Air_Trails_Sent = new GameObject[2];
+        web.Air_Trails = Trails("Air_Trail");
+        Wire(web);
+
+        MeleeMechanic melee = player.GetComponent<MeleeMechanic>();
+        melee.Player_Camera = camera.gameObject;
+        melee.Ground_Detector = rig.Ground_Detector.gameObject;
+        melee.Combat_Trails = Trails("Combat_Trail");
+        // The attack ray starts at chest height and looks ahead.
+        melee.Attack_Raycast = Child(player, "Attack_Raycast").transform;
+        melee.Attack_Raycast.localPosition = new Vector3(0, 1, 0.6f);
+        melee.Web_Spawn = Child(player, "Web_Spawn").transform;
+        melee.Web_Spawn.localPosition = new Vector3(0, 1, 0.6f);
+        melee.Web_Projectile_Prefab = Host.Prefab(new GameObject("Web_Projectile", typeof(Rigidbody), typeof(SphereCollider)));
+        melee.Web_Projectile_Prefab.tag = "WebAttack";
+        Wire(melee);
+
+        DefendMechanic defend = player.GetComponent<DefendMechanic>();
+        defend.Secondary_Ground_Detector = rig.Ground_Detector.gameObject;
+        defend.Wall_Detector = rig.Wall_Detector.gameObject;
+        Wire(defend);
+        player.GetComponent<FlyMechanic>().Player_Camera = camera.transform;
+        player.GetComponent<SuperSpeedMechanic>().Speed_FX = new GameObject("Speed_FX");
+
+        PlayerLand land = player.GetComponent<PlayerLand>();
+        land.Player_Camera = camera.gameObject;
+        land.Player_Land_Meshes = new GameObject[15];
+        for (int i = 0; i < 15; i++) land.Player_Land_Meshes[i] = new GameObject("Player_Land_Mesh_" + (i + 1), typeof(Animator));
+        Wire(land);
+
+        PlayerHealth health = player.GetComponent<PlayerHealth>();
+        health.Game_Data_Save = GameObject.Find("Game_Data_Save");
+        Wire(health);
+        Wire(player.GetComponent<PlayerFootstepSounds>());
+        Wire(player.GetComponent<InjuredPickup>());
+        Wire(player.GetComponent<ArrowTarget>());
+        Wire(player.GetComponent<SpineIdentfier>());
+        return rig;
+    }
+
     /// <summary>Sends a physics trigger message where the engine's physics would.</summary>
     public static void Trigger(Component receiver, string message, GameObject other)
     {
         Collider collider = other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>();
         receiver.SendMessage(message, collider);
     }
+}
+
+/// <summary>The player's objects, as World.Player builds them.</summary>
+public class Player_Rig
+{
+    public GameObject Player;
+    public UniqueCamera Camera;
+    public BuildingDetection Building_Detector;
+    public Air_Detection Air_Detector;
+    public SecondaryGroundDetector Ground_Detector;
+    public WallDetection Wall_Detector;
+    public WebStop Web_Stop_Detector;
+    public GameObject Player_Detect;
+
+    public T Get<T>() { return Player.GetComponent<T>(); }
+    public PlayerController Controller { get { return Player.GetComponent<PlayerController>(); } }
+    public Animator Animator { get { return Player.GetComponent<Animator>(); } }
 }
