@@ -324,6 +324,11 @@ public class MissionSystem : MonoBehaviour
 								Game_Data_Save.GetComponent<GameData>().has_Achievement_10 = 1;
 								PlayerPrefs.SetInt("has_Achievement_10", Game_Data_Save.GetComponent<GameData>().has_Achievement_10);
 							}
+							else if(Game_Data_Save.GetComponent<GameData>().Which_Boss == 9)
+							{
+								Game_Data_Save.GetComponent<GameData>().has_Achievement_12 = 1;
+								PlayerPrefs.SetInt("has_Achievement_12", Game_Data_Save.GetComponent<GameData>().has_Achievement_12);
+							}
 							else if(Game_Data_Save.GetComponent<GameData>().Which_Boss == 10)
 							{
 								Game_Data_Save.GetComponent<GameData>().has_Achievement_11 = 1;

@@ -231,12 +231,104 @@ public static class World
 
         PlayerHealth health = player.GetComponent<PlayerHealth>();
         health.Game_Data_Save = GameObject.Find("Game_Data_Save");
-        Wire(health);
+        Wire(health, "InGame_Canvas");
         Wire(player.GetComponent<PlayerFootstepSounds>());
         Wire(player.GetComponent<InjuredPickup>());
         Wire(player.GetComponent<ArrowTarget>());
         Wire(player.GetComponent<SpineIdentfier>());
         return rig;
+    }
+
+    /// <summary>The in-game canvas with its controls, heal prompts, mission timer and dialog.</summary>
+    public static AbilityDisplay InGame_Canvas(Player_Rig rig)
+    {
+        AbilityDisplay canvas = Add<AbilityDisplay>("InGame_Canvas");
+        canvas.Player_Controller = rig.Player;
+        canvas.Secondary_Ground_Detector = rig.Ground_Detector.gameObject;
+        rig.Get<PlayerHealth>().InGame_Canvas = canvas.gameObject;
+        canvas.Timer_Canvas = new GameObject("Timer_Canvas", typeof(TimerUI));
+        Wire(canvas.Timer_Canvas.GetComponent<TimerUI>());
+        canvas.Timer_Canvas.SetActive(false);
+        canvas.Dialog_Canvas_1 = new GameObject("Dialog_Canvas_1", typeof(RandomDialog));
+        Wire(canvas.Dialog_Canvas_1.GetComponent<RandomDialog>());
+        canvas.Dialog_Canvas_1.SetActive(false);
+        return Wire(canvas);
+    }
+
+    /// <summary>The interface parts and sounds that missions find by name.</summary>
+    public static void Mission_UI()
+    {
+        MissionMessage message = Add<MissionMessage>("Mission_Message_UI");
+        message.gameObject.AddComponent<Animation>();
+        message.Mission_Text = Text("Mission_Text");
+        foreach (string name in new[] { "Respect_Bar_UI", "Perfect_UI" }) Add<Animation>(name);
+        Text("SpiderCoins_Add_UI").gameObject.AddComponent<Animation>();
+        Wire(Add<ObjectiveManager>("Objective_Manager"));
+        Add<AudioSource>("Ambient_Music");
+        foreach (string name in new[] { "Hospital_1_Target", "Hospital_2_Target" }) new GameObject(name);
+    }
+
+    /// <summary>The criminal prefab: CriminalAI on the body, and the EnemyDamageDetect box the
+    /// player's attack ray and web projectile hit.</summary>
+    public static GameObject Criminal_Prefab()
+    {
+        GameObject criminal = Host.Prefab(new GameObject("Criminal", typeof(Animator), typeof(CriminalAI)));
+        GameObject detect = Child(criminal, "Enemy_Damage_Detect", typeof(BoxCollider), typeof(EnemyDamageDetection));
+        detect.tag = "EnemyDamageDetect";
+        detect.GetComponent<BoxCollider>().center = new Vector3(0, 1, 0);
+        detect.GetComponent<BoxCollider>().size = new Vector3(1, 2, 1);
+        EnemyDamageDetection damage = detect.GetComponent<EnemyDamageDetection>();
+        damage.Criminal_AI = criminal;
+        Wire(damage);
+        return criminal;
+    }
+
+    /// <summary>A thug mission prefab whose spawners put one criminal at each place given,
+    /// relative to the mission zone.</summary>
+    public static GameObject Thug_Mission_Prefab(params Vector3[] spawns)
+    {
+        GameObject criminal = Criminal_Prefab();
+        GameObject mission = Host.Prefab(new GameObject("Thug_Mission", typeof(AudioSource), typeof(ThugManager), typeof(MissionTextSender)));
+        ThugManager thugs = Wire(mission.GetComponent<ThugManager>(), "Mission_System", "Ambient_Music");
+        thugs.Criminal_Amount = spawns.Length;
+        mission.GetComponent<MissionTextSender>().Mission_Start_Text = "Beat the thugs";
+        mission.GetComponent<MissionTextSender>().Mission_Complete_Text = "Thugs beaten";
+        for (int i = 0; i < spawns.Length; i++)
+        {
+            EntitySpawner spawner = Child(mission, "Spawner_" + i, typeof(EntitySpawner)).GetComponent<EntitySpawner>();
+            spawner.transform.localPosition = spawns[i];
+            spawner.Mission_Manager = mission;
+            spawner.Entity_Types = new[] { criminal };
+            spawner.Max_Entity_Type = 1;
+        }
+        return mission;
+    }
+
+    /// <summary>A mission zone (MissionSystem) and its activator (MissionActivation), with every
+    /// mission slot holding the prefab given.</summary>
+    public static MissionSystem Mission_Zone(GameObject mission, Vector3 position)
+    {
+        MissionActivation activator = Add<MissionActivation>("Mission_Activator");
+        MissionSystem zone = new GameObject("Mission_Zone", typeof(SphereCollider), typeof(MiniMapComponent), typeof(MissionSystem)).GetComponent<MissionSystem>();
+        zone.transform.position = position;
+        activator.Mission_System = zone.gameObject;
+        zone.Mission_Activator = activator.gameObject;
+        zone.Missions = new GameObject[12];
+        zone.Boss_Missions = new GameObject[11];
+        for (int i = 0; i < 12; i++) zone.Missions[i] = mission;
+        for (int i = 0; i < 11; i++) zone.Boss_Missions[i] = mission;
+        zone.Ambient_Music = GameObject.Find("Ambient_Music");
+        zone.InGame_Canvas = GameObject.Find("InGame_Canvas");
+        return Wire(zone);
+    }
+
+    /// <summary>The criminals a mission clone's spawners have spawned.</summary>
+    public static CriminalAI[] Criminals(MissionSystem zone)
+    {
+        var criminals = new System.Collections.Generic.List<CriminalAI>();
+        foreach (Transform child in zone.Mission_Clone.transform)
+            if (child.GetComponent<CriminalAI>()) criminals.Add(child.GetComponent<CriminalAI>());
+        return criminals.ToArray();
     }
 
     /// <summary>Sends a physics trigger message where the engine's physics would.</summary>
