@@ -252,7 +252,10 @@ public static class World
         canvas.Dialog_Canvas_1 = new GameObject("Dialog_Canvas_1", typeof(RandomDialog));
         Wire(canvas.Dialog_Canvas_1.GetComponent<RandomDialog>());
         canvas.Dialog_Canvas_1.SetActive(false);
-        return Wire(canvas);
+        Wire(canvas);
+        canvas.Heal_Canvas.SetActive(false);
+        canvas.No_Heal_Canvas.SetActive(false);
+        return canvas;
     }
 
     /// <summary>The interface parts and sounds that missions find by name.</summary>
