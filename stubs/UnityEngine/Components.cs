@@ -8,7 +8,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
 
         /// <summary>Simple world bounds for Physics.Raycast; rotation is not taken into account.</summary>
         internal virtual void Bounds(out Vector3 min, out Vector3 max)

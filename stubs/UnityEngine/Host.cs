@@ -11,14 +11,13 @@ namespace UnityEngine
             Input.Clear();
             PlayerPrefs.Use_File(null);
             SceneManagement.SceneManager.Clear();
-            Time.time = Time.deltaTime = Time.unscaledDeltaTime = 0;
+            Time.time = Time.deltaTime = 0;
             Time.timeScale = 1;
             Screen.width = 1920;
             Screen.height = 1080;
             QualitySettings.SetQualityLevel(0);
             Application.Opened_URL = null;
             Application.Quit_Called = false;
-            Debug.Lines.Clear();
             Billing.Store.Reset();
         }
 

@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -28,7 +27,6 @@ namespace UnityEngine
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name; }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Scene.Clone(original, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Scene.Clone(original, position, rotation); }
 
         public static void Destroy(Object obj)
@@ -49,8 +47,6 @@ namespace UnityEngine
         public Transform transform { get; private set; }
         public string tag = "Untagged";
         public int layer;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name, params Type[] components)
         {
@@ -111,8 +107,6 @@ namespace UnityEngine
                 Scene.Call(component, methodName, value);
         }
 
-        public bool CompareTag(string other) { return tag == other; }
-
         /// <summary>Finds an active object of the scene by name.</summary>
         public static GameObject Find(string name)
         {
@@ -131,18 +125,16 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
-        public bool CompareTag(string other) { return gameObject.tag == other; }
     }
 
     public class Behaviour : Component
     {
         public bool enabled = true;
-        public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
     }
 
     public class Coroutine
     {
-        internal readonly Stack<IEnumerator> Routines = new Stack<IEnumerator>();
+        internal IEnumerator Routine;
         internal MonoBehaviour Owner;
         internal object Waiting_On;
         internal float Resume_Time;
@@ -165,7 +157,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             var coroutine = new Coroutine { Owner = this };
-            coroutine.Routines.Push(routine);
+            coroutine.Routine = routine;
             if (!gameObject.activeInHierarchy || Destroyed)
             {
                 Debug.Log("Coroutine couldn't be started because the game object '" + name + "' is inactive");
@@ -187,15 +179,13 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine)
         {
             foreach (Coroutine coroutine in Coroutines.ToArray())
-                if (coroutine.Routines.Contains(routine)) StopCoroutine(coroutine);
+                if (coroutine.Routine == routine) StopCoroutine(coroutine);
         }
 
         public void StopAllCoroutines()
         {
             foreach (Coroutine coroutine in Coroutines.ToArray()) StopCoroutine(coroutine);
         }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public sealed class HeaderAttribute : Attribute
@@ -203,7 +193,4 @@ namespace UnityEngine
         public readonly string header;
         public HeaderAttribute(string header) { this.header = header; }
     }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute { }
 }

@@ -41,8 +41,7 @@ namespace UnityEngine
             object[] arguments = method.GetParameters().Length == 1 ? new[] { value } : null;
             try
             {
-                object result = method.Invoke(component, arguments);
-                if (result is IEnumerator routine && component is MonoBehaviour behaviour) behaviour.StartCoroutine(routine);
+                method.Invoke(component, arguments);
             }
             catch (TargetInvocationException e)
             {
@@ -129,7 +128,6 @@ namespace UnityEngine
 
             Time.deltaTime = scaled;
             Time.time += scaled;
-            Time.unscaledDeltaTime = delta;
             Send_All("Update");
             foreach (MonoBehaviour behaviour in Live_Behaviours())
                 foreach (Coroutine coroutine in behaviour.Coroutines.ToArray())
@@ -141,30 +139,17 @@ namespace UnityEngine
         static bool Ready(Coroutine coroutine)
         {
             if (coroutine.Done) return false;
-            if (coroutine.Waiting_On is Coroutine other) return other.Done;
             if (coroutine.Waiting_On is WaitForSeconds) return Time.time >= coroutine.Resume_Time;
             return true;
         }
 
-        /// <summary>Runs a coroutine to its next yield.</summary>
+        /// <summary>Runs a coroutine to its next yield: null waits a frame, WaitForSeconds scaled time.</summary>
         internal static void Advance(Coroutine coroutine)
         {
-            while (coroutine.Routines.Count > 0)
+            if (coroutine.Routine.MoveNext())
             {
-                IEnumerator routine = coroutine.Routines.Peek();
-                if (!routine.MoveNext())
-                {
-                    coroutine.Routines.Pop();
-                    continue;
-                }
-                object current = routine.Current;
-                if (current is IEnumerator nested)
-                {
-                    coroutine.Routines.Push(nested);
-                    continue;
-                }
-                coroutine.Waiting_On = current;
-                if (current is WaitForSeconds wait) coroutine.Resume_Time = Time.time + wait.Seconds;
+                coroutine.Waiting_On = coroutine.Routine.Current;
+                if (coroutine.Waiting_On is WaitForSeconds wait) coroutine.Resume_Time = Time.time + wait.Seconds;
                 return;
             }
             coroutine.Done = true;
@@ -195,7 +180,7 @@ namespace UnityEngine
 
         /// <summary>Instantiate: copies an object with its children and components; references
         /// into the original point into the copy.</summary>
-        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+        internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = original is Component part ? part.gameObject : (GameObject)original;
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
@@ -203,8 +188,8 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             foreach (var pair in new List<KeyValuePair<object, object>>(map))
                 if (pair.Key is Component from && !(from is Transform)) Copy_Fields(from, (Component)pair.Value, map);
-            copy.transform.position = position ?? source.transform.position;
-            copy.transform.rotation = rotation ?? source.transform.rotation;
+            copy.transform.position = position;
+            copy.transform.rotation = rotation;
             Wake(copy);
             return (Object)map[original];
         }
@@ -239,7 +224,7 @@ namespace UnityEngine
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     // Like Unity, only serialized fields are copied; a running coroutine never is.
-                    bool serialized = engine || field.IsPublic || field.IsDefined(typeof(SerializeField));
+                    bool serialized = engine || field.IsPublic;
                     if (!serialized || field.IsNotSerialized || field.FieldType == typeof(Coroutine)) continue;
                     field.SetValue(to, Copy_Value(field.GetValue(from), map));
                 }

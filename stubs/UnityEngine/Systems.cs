@@ -10,7 +10,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime;
-        public static float unscaledDeltaTime;
         public static float time;
         public static float timeScale = 1;
         public static float fixedDeltaTime = 0.02f;
@@ -43,9 +42,7 @@ namespace UnityEngine
 
         public static float GetAxis(string axisName) { return Axes.TryGetValue(axisName, out float value) ? value : 0; }
         public static bool GetButton(string buttonName) { return Held.Contains("button " + buttonName); }
-        public static bool GetButtonDown(string buttonName) { return Down("button " + buttonName); }
         public static bool GetKey(KeyCode key) { return Held.Contains(Key_Name(key)); }
-        public static bool GetKey(string name) { return Held.Contains(name); }
         public static bool GetKeyDown(KeyCode key) { return Down(Key_Name(key)); }
         public static bool GetKeyDown(string name) { return Down(name); }
         public static bool GetMouseButton(int button) { return Held.Contains("mouse " + button); }
@@ -81,7 +78,6 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
         public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-        public static void SetString(string key, string value) { Set(key, value); }
         public static int GetInt(string key, int defaultValue = 0)
         {
             return int.TryParse(Get(key), NumberStyles.Integer, CultureInfo.InvariantCulture, out int value) ? value : defaultValue;
@@ -90,7 +86,6 @@ namespace UnityEngine
         {
             return float.TryParse(Get(key), NumberStyles.Float, CultureInfo.InvariantCulture, out float value) ? value : defaultValue;
         }
-        public static string GetString(string key, string defaultValue = "") { return Get(key) ?? defaultValue; }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
 
         public static void DeleteAll()
@@ -196,8 +191,7 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static readonly List<string> Lines = new List<string>();
-        public static void Log(object message) { Lines.Add(message == null ? "Null" : message.ToString()); }
+        public static void Log(object message) { Console.WriteLine(message); }
     }
 }
 

@@ -15,7 +15,6 @@ namespace UnityEngine
 
         public Transform parent { get { return Parent; } set { SetParent(value); } }
         public Transform root { get { return Parent == null ? this : Parent.root; } }
-        public int childCount { get { return Children.Count; } }
         public Transform GetChild(int index) { return Children[index]; }
         public IEnumerator GetEnumerator() { return Children.ToArray().GetEnumerator(); }
 
@@ -54,11 +53,8 @@ namespace UnityEngine
             set { localRotation = Parent == null ? value : Quaternion.Inverse(Parent.rotation) * value; }
         }
 
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
         public Vector3 TransformPoint(Vector3 point) { return position + rotation * Vector3.Scale(Lossy_Scale, point); }
