@@ -26,6 +26,15 @@ public class Mission_Tests : Scene_Test
         return zone;
     }
 
+    /// <summary>The player inside a zone at the origin, with its mission running.</summary>
+    MissionSystem Running(GameObject mission)
+    {
+        MissionSystem zone = Zone(mission, Vector3.zero);
+        World.Trigger(zone, "OnTriggerEnter", Rig.Player_Detect);
+        Host.Step(3);
+        return zone;
+    }
+
     /// <summary>What the mission's spawner of that name spawned.</summary>
     static GameObject Spawned(MissionSystem zone, string spawner)
     {
@@ -86,9 +95,7 @@ public class Mission_Tests : Scene_Test
     public void A_win_at_full_health_doubles_the_coins()
     {
         Start_Game();
-        MissionSystem zone = Zone(World.Thug_Mission_Prefab(new Vector3(0, 0, 40)), Vector3.zero);
-        World.Trigger(zone, "OnTriggerEnter", Rig.Player_Detect);
-        Host.Step(3);
+        MissionSystem zone = Running(World.Thug_Mission_Prefab(new Vector3(0, 0, 40)));
         Beat(World.Criminals(zone)[0]);
         Host.Step();
 
@@ -100,9 +107,7 @@ public class Mission_Tests : Scene_Test
     public void Leaving_the_zone_counts_down_15_seconds_and_fails_the_mission()
     {
         Start_Game();
-        MissionSystem zone = Zone(World.Thug_Mission_Prefab(new Vector3(0, 0, 40)), Vector3.zero);
-        World.Trigger(zone, "OnTriggerEnter", Rig.Player_Detect);
-        Host.Step(3);
+        MissionSystem zone = Running(World.Thug_Mission_Prefab(new Vector3(0, 0, 40)));
 
         World.Trigger(zone, "OnTriggerExit", Rig.Player_Detect);
         Host.Run(14);
@@ -130,9 +135,7 @@ public class Mission_Tests : Scene_Test
         spawner.Max_Entity_Type = 1;
         spawner.isHostage = true;
         mission.GetComponent<ThugManager>().Criminal_Amount = 1;
-        MissionSystem zone = Zone(mission, Vector3.zero);
-        World.Trigger(zone, "OnTriggerEnter", Rig.Player_Detect);
-        Host.Step(3);
+        MissionSystem zone = Running(mission);
 
         HostageSystem held = Spawned(zone, "Hostage_Spawner").GetComponent<HostageSystem>();
         World.Trigger(held, "OnTriggerStay", Rig.Player_Detect);
@@ -162,10 +165,7 @@ public class Mission_Tests : Scene_Test
         spawner.Entity_Types = new[] { injured };
         spawner.Max_Entity_Type = 1;
         spawner.isInjured = true;
-        MissionSystem zone = Zone(mission, Vector3.zero);
-        World.Trigger(zone, "OnTriggerEnter", Rig.Player_Detect);
-        Host.Step(3);
-        return zone;
+        return Running(mission);
     }
 
     [Fact]
