@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop: keeps the objects of the running scene, calls the
 // scripts' messages by name (Awake, Start, FixedUpdate, Update, LateUpdate), runs coroutines and
-// copies objects for Instantiate. Engine/Host is the host's side of it.
+// copies objects for Instantiate. Host.cs is the host's side of it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,11 +33,11 @@ namespace UnityEngine
             return found;
         }
 
-        /// <summary>Calls a message method by name, private ones too; returns whether there was one.</summary>
-        internal static bool Call(Component component, string name, object value = null)
+        /// <summary>Calls a message method by name, private ones too, where the script has one.</summary>
+        internal static void Call(Component component, string name, object value = null)
         {
             MethodInfo method = Find_Method(component.GetType(), name);
-            if (method == null) return false;
+            if (method == null) return;
             object[] arguments = method.GetParameters().Length == 1 ? new[] { value } : null;
             try
             {
@@ -47,7 +47,6 @@ namespace UnityEngine
             {
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
             }
-            return true;
         }
 
         static IEnumerable<GameObject> Below(GameObject root)
