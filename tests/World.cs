@@ -42,11 +42,6 @@ public static class World
         return new GameObject(name, typeof(T)).GetComponent<T>();
     }
 
-    public static T Add<T>(GameObject go) where T : Component
-    {
-        return go.AddComponent<T>();
-    }
-
     public static GameObject Child(GameObject parent, string name, params Type[] components)
     {
         var go = new GameObject(name, components);

@@ -65,7 +65,6 @@ namespace UnityEngine
             Components.Add(component);
         }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return Active_Self; } }
         public bool activeInHierarchy
         {
@@ -156,8 +155,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            var coroutine = new Coroutine { Owner = this };
-            coroutine.Routine = routine;
+            var coroutine = new Coroutine { Owner = this, Routine = routine };
             if (!gameObject.activeInHierarchy || Destroyed)
             {
                 Debug.Log("Coroutine couldn't be started because the game object '" + name + "' is inactive");
