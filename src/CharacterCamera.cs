@@ -82,6 +82,9 @@ public class CharacterCamera : MonoBehaviour
                 StopCoroutine(Start_Auto_Rotate_Timed);
             }
 
+            // The stopped timer's flag is cleared too, so the next presentation starts a new one.
+            Set_Rotation_Timed = false;
+
             Auto_Rotate = false;
 
             Allow_Rotate_Input = false;

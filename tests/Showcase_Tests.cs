@@ -43,6 +43,21 @@ public class Showcase_Tests : Scene_Test
     }
 
     [Fact]
+    public void Presenting_again_after_leaving_with_the_mouse_up_spins_again_4_s_later()
+    {
+        var turntable = World.Add<CharacterCamera>("Character_Camera");
+        turntable.Presenting = true;
+        Host.Run(1);
+        turntable.Presenting = false;
+        Host.Step();
+        Assert.False(turntable.Auto_Rotate);
+
+        turntable.Presenting = true;
+        Host.Run(4.1f);
+        Assert.True(turntable.Auto_Rotate);
+    }
+
+    [Fact]
     public void Holding_over_a_tenth_of_a_second_and_moving_drags_the_row_and_a_quick_tap_is_a_click()
     {
         DragDetection drag = Card_Row();
