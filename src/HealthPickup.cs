@@ -30,8 +30,8 @@ public class HealthPickup : MonoBehaviour
         }
 
         // Y is read whenever this object is active, which HealthActivator limits to times the
-        // player is inside the trigger.
-        if (CF2Input.GetKeyDown(KeyCode.Y))
+        // player is inside the trigger; it buys only when the prompt would be offered.
+        if (CF2Input.GetKeyDown(KeyCode.Y) && Game_Data_Save.GetComponent<GameData>().SpiderCoins >= 10 && GameObject.Find("Player_Controller").GetComponent<PlayerHealth>().Health != 100)
         {
             GameObject.Find("FirstAid_Sound").GetComponent<AudioSource>().Play();
 

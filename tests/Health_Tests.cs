@@ -90,6 +90,13 @@ public class Health_Tests : Scene_Test
         Start_Game(coins: 25);
         HealthPickup pickup = Heal_Station();
         Host.Step();
+        // At full health Y buys nothing.
+        World.Trigger(pickup.Health_Activator.GetComponent<HealthActivator>(), "OnTriggerEnter", Rig.Player_Detect);
+        Host.Hold_Key(KeyCode.Y);
+        Host.Step(2);
+        Host.Release_Key(KeyCode.Y);
+        Host.Step();
+        Assert.Equal(25, GameObject.Find("Game_Data_Save").GetComponent<GameData>().SpiderCoins);
         Health.Health = 40;
         World.Trigger(pickup.Health_Activator.GetComponent<HealthActivator>(), "OnTriggerEnter", Rig.Player_Detect);
         World.Trigger(pickup, "OnTriggerStay", Rig.Player_Detect);
@@ -126,5 +133,11 @@ public class Health_Tests : Scene_Test
 
         Assert.True(Canvas.No_Heal_Canvas.activeSelf);
         Assert.False(Canvas.Heal_Canvas.activeSelf);
+
+        // Y buys nothing either.
+        Host.Hold_Key(KeyCode.Y);
+        Host.Step(2);
+        Assert.Equal(9, PlayerPrefs.GetInt("SpiderCoins"));
+        Assert.Equal(40f, Health.Health);
     }
 }
