@@ -93,9 +93,12 @@ public class DefendMechanic : MonoBehaviour
 			{
 				StopCoroutine(Start_Defend_Timed);
 			}
-			// Allow_Defend is restored only after defending stops, so Q must be pressed again for
-			// another block.
-			Allow_Defend = true;
+			// Allow_Defend is restored only after defending stops and Q is let go, so Q must be
+			// pressed again for another block.
+			if(CF2Input.GetKey(KeyCode.Q) == false)
+			{
+				Allow_Defend = true;
+			}
 			GetComponent<PlayerLand>().AllowSpeed2 = true;
 			// Keeps the follow transform on the player while not defending.
 			Defend_Follow.position = transform.position;

@@ -173,6 +173,11 @@ public class MeleeMechanic : MonoBehaviour
             {
                 Target_Enemy_to_Damage = hits.transform;
             }
+            else
+            {
+                // Anything else in reach stands between the player and any enemy.
+                Target_Enemy_to_Damage = null;
+            }
         }
         else
         {

@@ -51,6 +51,22 @@ public class Melee_Tests : Scene_Test
     }
 
     [Fact]
+    public void A_wall_between_the_player_and_the_criminal_takes_the_hit()
+    {
+        Fight();
+        CriminalAI criminal = Front;
+        var wall = new GameObject("Wall", typeof(BoxCollider));
+        wall.GetComponent<BoxCollider>().size = new Vector3(2, 3, 0.1f);
+        wall.transform.position = new Vector3(0, 1, 0.9f);
+        Host.Step();
+
+        Rig.Player.SendMessage("Player_Attack");
+        Host.Step();
+        Assert.Equal(100f, criminal.Enemy_Health);
+        Assert.Equal(1, Rig.Get<MeleeMechanic>().Fight_Sound.Play_Count);
+    }
+
+    [Fact]
     public void Super_strength_hits_harder_and_a_raised_guard_takes_the_whole_hit()
     {
         Fight(super_strength: 1);
@@ -96,6 +112,28 @@ public class Melee_Tests : Scene_Test
         Host.Run(1.1f);
         Assert.False(Front.Blocking);
         Assert.False(warning.GetComponent<Animator>().GetBool("Warn"));
+    }
+
+    [Fact]
+    public void Holding_Q_blocks_once_and_Q_must_be_pressed_again_for_another_block()
+    {
+        World.Menu();
+        Rig = World.Player();
+        DefendMechanic defend = Rig.Get<DefendMechanic>();
+        World.Trigger(Rig.Ground_Detector, "OnTriggerStay", new GameObject("Street"));
+        Host.Step();
+
+        Host.Hold_Key(KeyCode.Q);
+        Host.Run(0.5f);
+        Assert.True(defend.Defending);
+        Host.Run(1f);
+        Assert.False(defend.Defending);
+
+        Host.Release_Key(KeyCode.Q);
+        Host.Step();
+        Host.Hold_Key(KeyCode.Q);
+        Host.Step();
+        Assert.True(defend.Defending);
     }
 
     [Fact]
