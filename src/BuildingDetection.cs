@@ -62,8 +62,10 @@ public class BuildingDetection : MonoBehaviour
         {
             if (Player_Controller.GetComponent<WebMechanic>().Left == true)
             {
-                // Only the side chosen by Left is cast, so the detected flag for the other side
-                // keeps its last value until that side is chosen again.
+                // Only the side chosen by Left is cast, so the other side's flag is cleared rather
+                // than left at a wall it no longer checks.
+                Right_Wall_Detected = false;
+
                 if (Physics.Raycast(Raycast_Left.position, Raycast_Left.forward, out RaycastHit hitinfo, 50f))
                 {
                     Left_Wall_Detected = true;
@@ -77,6 +79,8 @@ public class BuildingDetection : MonoBehaviour
             }
             else
             {
+                Left_Wall_Detected = false;
+
                 if (Physics.Raycast(Raycast_Right.position, Raycast_Right.forward, out RaycastHit hitinfo, 50f))
                 {
                     Right_Wall_Detected = true;

@@ -116,7 +116,8 @@ public class UniqueCamera : MonoBehaviour {
 			Game_Data_Save = GameObject.Find("Game_Data_Save");
 		}
 
-		Web_FOV = Mathf.Clamp(Web_FOV, 88f, 85f);
+		// Keeps Web_FOV between its base 62 and 85 even if it is edited in the Inspector.
+		Web_FOV = Mathf.Clamp(Web_FOV, 62f, 85f);
 		// Keeps Sky_FOV between 56 and 65 even if it is edited in the Inspector.
 		Sky_FOV = Mathf.Clamp(Sky_FOV, 56f, 65f);
 

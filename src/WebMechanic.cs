@@ -300,9 +300,13 @@ public class WebMechanic : MonoBehaviour
 			}
 
 			// Set_Land_Time is cleared each webbing frame, so each release starts one fresh
-			// 2-second timer.
+			// 2-second timer, stopping the one an earlier release started.
 			if (Set_Land_Time == false)
 			{
+				if (Start_Land_Time != null)
+				{
+					StopCoroutine(Start_Land_Time);
+				}
 				Start_Land_Time = StartCoroutine(Land_Time());
 				Set_Land_Time = true;
 			}

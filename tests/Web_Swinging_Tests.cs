@@ -4,12 +4,14 @@ using Xunit;
 /// <summary>Job 11: BuildingDetection and WebMechanic swing the player from a wall in reach.</summary>
 public class Web_Swinging_Tests : Scene_Test
 {
-    /// <summary>A building side 20 units to the left of the player, at probe height.</summary>
-    static void Wall_On_The_Left()
+    /// <summary>A building side at probe height, x units to the right of the player (left when
+    /// negative).</summary>
+    static GameObject Wall_At(float x)
     {
         var wall = new GameObject("Wall", typeof(BoxCollider));
         wall.GetComponent<BoxCollider>().size = new Vector3(1, 30, 30);
-        wall.transform.position = new Vector3(-20, 1, 0);
+        wall.transform.position = new Vector3(x, 1, 0);
+        return wall;
     }
 
     /// <summary>The player with the swing animator that SwingPolish drives, leaving the ground.</summary>
@@ -28,7 +30,7 @@ public class Web_Swinging_Tests : Scene_Test
     [Fact]
     public void Jump_held_in_the_air_with_a_wall_in_reach_swings_and_release_lets_go()
     {
-        Wall_On_The_Left();
+        Wall_At(-20);
         Player_Rig rig = Airborne_Player(out Animator swing);
         WebMechanic web = rig.Get<WebMechanic>();
         PlayerController controller = rig.Controller;
@@ -45,7 +47,7 @@ public class Web_Swinging_Tests : Scene_Test
         Assert.True(swing.GetBool("Swing"));
         Assert.True(rig.Camera.GetComponent<Animator>().GetBool("Web_Left"));
         Assert.InRange(rig.Camera.GetComponent<CameraController>().cameraDistance, 1.4f, 1.5f);
-        Assert.InRange(rig.Camera.GetComponent<Camera>().fieldOfView, 80f, 88f);
+        Assert.InRange(rig.Camera.GetComponent<Camera>().fieldOfView, 60f, 62f);
 
         Host.Release_Button("Jump");
         Host.Run(0.5f);
@@ -56,6 +58,22 @@ public class Web_Swinging_Tests : Scene_Test
         Assert.Equal(90f, controller.jumping.maxFallingSpeed);
         Assert.False(swing.GetBool("Swing"));
         Assert.InRange(rig.Camera.GetComponent<CameraController>().cameraDistance, 2f, 2.1f);
+    }
+
+    [Fact]
+    public void When_the_side_switches_to_the_right_and_both_walls_go_no_web_input_is_left()
+    {
+        GameObject left = Wall_At(-20);
+        Player_Rig rig = Airborne_Player(out Animator swing);
+        Host.Step(5);
+        GameObject right = Wall_At(5);
+        Host.Step(5);
+        Assert.False(rig.Get<WebMechanic>().Left);
+
+        Object.Destroy(left);
+        Object.Destroy(right);
+        Host.Step(5);
+        Assert.False(rig.Get<WebMechanic>().Allow_Web_Input);
     }
 
     [Fact]
