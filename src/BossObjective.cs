@@ -34,9 +34,13 @@ public class BossObjective : MonoBehaviour
     {
         if (Col.gameObject.tag == "PlayerDetect")
         {
-            // Every entry by a PlayerDetect collider starts a fresh hold; overlapping coroutines
-            // can end the hold early.
-            StartCoroutine(Player_Connect_Timed());
+            // Every entry by a PlayerDetect collider starts a fresh hold; the earlier one is
+            // stopped so it cannot end the new hold early.
+            if (Start_Player_Connect_Timed != null)
+            {
+                StopCoroutine(Start_Player_Connect_Timed);
+            }
+            Start_Player_Connect_Timed = StartCoroutine(Player_Connect_Timed());
             GameObject.Find("InGame_Canvas").GetComponent<AbilityDisplay>().Using_Dialog = true;
         }
     }

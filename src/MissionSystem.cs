@@ -471,6 +471,15 @@ public class MissionSystem : MonoBehaviour
 				Inside_Mission = false;
 				GameObject.Find("Mission_Message_UI").GetComponent<Animation>().Play("Mission_Message");
 				GameObject.Find("Mission_Message_UI").GetComponent<MissionMessage>().Mission_Text.text = "Mission Failed";
+				// As when the boundary countdown fails a mission: a boss fight ends and music returns.
+				Game_Data_Save.GetComponent<GameData>().Mission_Activator = null;
+				if(Game_Data_Save.GetComponent<GameData>().Fighting_Boss == true)
+				{
+					Game_Data_Save.GetComponent<GameData>().Respect = 0;
+					PlayerPrefs.SetFloat("Respect", Game_Data_Save.GetComponent<GameData>().Respect);
+				}
+				Game_Data_Save.GetComponent<GameData>().Fighting_Boss = false;
+				Ambient_Music.GetComponent<AudioSource>().mute = false;
 				Mission_Finished = true;
 				Mission_Activator.GetComponent<MissionActivation>().Mission_Is_Finished = true;
 				Player_Found.GetComponent<ArrowTarget>().Targeting = false;
