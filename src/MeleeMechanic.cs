@@ -355,7 +355,7 @@ public class MeleeMechanic : MonoBehaviour
         gameObject.GetComponent<WebMechanic>().Web_Sound.clip = gameObject.GetComponent<WebMechanic>().Web_Clips[Random.Range(0, gameObject.GetComponent<WebMechanic>().Web_Clips.Length)];
         gameObject.GetComponent<WebMechanic>().Web_Sound.Play();
 
-        Web_Projectile_Clone = Instantiate(Web_Projectile_Prefab, Web_Spawn.position, Web_Spawn.rotation) as GameObject;
+        Web_Projectile_Clone = Instantiate(Web_Projectile_Prefab, Web_Spawn.position, Web_Spawn.rotation);
         // Force is applied once at spawn along Web_Spawn's forward axis; 1700 is in newtons per
         // second squared scaled by the rigidbody mass.
         Web_Projectile_Clone.GetComponent<Rigidbody>().AddForce(Web_Spawn.transform.TransformDirection(Vector3.forward) * 1700);
