@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 16: at full respect the police station's dialog starts the boss fight.</summary>
+/// <summary>At full respect the police station's dialog starts the boss fight.</summary>
 public class Boss_Tests : Scene_Test
 {
     GameData Data;

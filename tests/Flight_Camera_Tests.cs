@@ -2,7 +2,7 @@ using Colorful;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12: flight, the camera modes, landing and footsteps on the player rig.</summary>
+/// <summary>Flight, the camera modes, landing and footsteps on the player rig.</summary>
 public class Flight_Camera_Tests : Scene_Test
 {
     static Player_Rig Player()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 14: enemy attacks, the player's health and death, and the heal station.</summary>
+/// <summary>Enemy attacks, the player's health and death, and the heal station.</summary>
 public class Health_Tests : Scene_Test
 {
     Player_Rig Rig;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 13: melee combat against a mission's criminals.</summary>
+/// <summary>Melee combat against a mission's criminals.</summary>
 public class Melee_Tests : Scene_Test
 {
     Player_Rig Rig;

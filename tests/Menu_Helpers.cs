@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The shop's parts as the character canvas holds them, for the menu jobs' tests.</summary>
+/// <summary>The shop's parts as the character canvas holds them, for the menu tests.</summary>
 public static class Menu_Helpers
 {
     /// <summary>A button for one skin, super power or playable ("skin", "power", "playable").</summary>

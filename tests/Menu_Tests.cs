@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Job 8: menus, play, pause and the back buttons.</summary>
+/// <summary>Menus, play, pause and the back buttons.</summary>
 public class Menu_Tests : Scene_Test
 {
     static GameObject Canvas(string name, bool active)

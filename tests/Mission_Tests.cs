@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 15: mission zones, their missions, wins and failures.</summary>
+/// <summary>Mission zones, their missions, wins and failures.</summary>
 public class Mission_Tests : Scene_Test
 {
     GameData Data;

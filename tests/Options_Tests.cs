@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 7: the options buttons and the music and tutorial checkboxes.</summary>
+/// <summary>The options buttons and the music and tutorial checkboxes.</summary>
 public class Options_Tests : Scene_Test
 {
     static readonly Color Selected = new Color(1, 0.8f, 0), Unselected = new Color(0.3f, 0.3f, 0.3f);

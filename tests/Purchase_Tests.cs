@@ -2,7 +2,7 @@ using Billing;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 5: UIButton.RealMoneyBuy, BuyAll and CurrencyAdd through IAPManager.</summary>
+/// <summary>UIButton.RealMoneyBuy, BuyAll and CurrencyAdd through IAPManager.</summary>
 public class Purchase_Tests : Scene_Test
 {
     static GameData Shop(int coins)

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 1: GameData on Game_Data_Save reads what the buttons saved.</summary>
+/// <summary>GameData on Game_Data_Save reads what the buttons saved.</summary>
 public class Save_Data_Tests : Scene_Test
 {
     [Fact]

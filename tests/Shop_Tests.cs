@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 2: UIButton.SpiderCoinsBuy pays for an item with SpiderCoins.</summary>
+/// <summary>UIButton.SpiderCoinsBuy pays for an item with SpiderCoins.</summary>
 public class Shop_Tests : Scene_Test
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 10: the character turntable and the dragged card row.</summary>
+/// <summary>The character turntable and the dragged card row.</summary>
 public class Showcase_Tests : Scene_Test
 {
     /// <summary>The card row, its drag detector and the super power shop's canvas tracker.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 4: UIButton.Subscribe and UIButton.GetItemFree, the subscribe reward.</summary>
+/// <summary>UIButton.Subscribe and UIButton.GetItemFree, the subscribe reward.</summary>
 public class Subscribe_Tests : Scene_Test
 {
     [Fact]

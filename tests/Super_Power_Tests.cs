@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 6: UIButton.Enable_Super_Power and Disable_Super_Power.</summary>
+/// <summary>UIButton.Enable_Super_Power and Disable_Super_Power.</summary>
 public class Super_Power_Tests : Scene_Test
 {
     static UIButton Power_Button(int power)

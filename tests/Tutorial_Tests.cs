@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 9: the play tutorial's arrows, the in-game tutorial and the achievement cards.</summary>
+/// <summary>The play tutorial's arrows, the in-game tutorial and the achievement cards.</summary>
 public class Tutorial_Tests : Scene_Test
 {
     static UIButton Buy(string name)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 3: UIButton.WearItem puts on an owned skin or playable.</summary>
+/// <summary>UIButton.WearItem puts on an owned skin or playable.</summary>
 public class Wear_Tests : Scene_Test
 {
     static SkinManager Skin_Manager(string name, bool on_player_mesh)

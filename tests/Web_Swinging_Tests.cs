@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 11: BuildingDetection and WebMechanic swing the player from a wall in reach.</summary>
+/// <summary>BuildingDetection and WebMechanic swing the player from a wall in reach.</summary>
 public class Web_Swinging_Tests : Scene_Test
 {
     /// <summary>A building side at probe height, x units to the right of the player (left when
